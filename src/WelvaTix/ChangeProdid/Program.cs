@@ -35,7 +35,7 @@ namespace ChangeProdid
                     }
                     catch (SocketException exc)
                     {
-                        if (exc.ErrorCode == 10060)
+                        if (exc.SocketErrorCode == SocketError.TimedOut)
                             Console.WriteLine("Timeout");
                         else
                             Console.WriteLine("請開啟Smart API");
